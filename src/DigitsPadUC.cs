@@ -7,6 +7,10 @@ using Sudoku.Properties;
 
 namespace Sudoku
 {
+    public delegate void OnKey_delegete(Keys key, Keys modifiers);
+    public delegate void OnSelectionChanged_delegete();
+    public delegate void OnMouseClick_delegete();
+
     /// <summary>
     /// Vertical pad with one column and nine rows; the top row is 9 and the bottom row is 1.
     /// </summary>
@@ -82,8 +86,8 @@ namespace Sudoku
                 // The digit is turned into its key code, for example 7 becomes '7', which is
                 // Keys.D7; 0 becomes D0 and means clear.
                 Keys key = (Keys)('0' + (char)_num);
-                // Control marks the entry as tentative; the callers pass true when Shift was held.
-                OnKey((Keys)key, tmp ? Keys.Control : Keys.None);
+                // Shift marks the entry as a pencil mark; the callers pass true when Shift was held.
+                OnKey((Keys)key, tmp ? Keys.Shift : Keys.None);
             }
         }
 
