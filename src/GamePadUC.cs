@@ -8,6 +8,11 @@ using System.Threading;
 
 namespace Sudoku
 {
+    internal delegate void OnSetFocus_delegate();
+    internal delegate void OnStatus_delegate(string text);
+    internal delegate void OnAutoPlayFinished_delegate(bool ok);
+    internal delegate void OnUIUpdate_delegate();
+
     public class GamePadUC : UserControl
     {
         #region Properties

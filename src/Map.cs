@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System;
 namespace Sudoku
 {
+    public delegate void OnSelectedChanged_delegate(int row, int col);
+    internal enum MODE { Edit, Play, Auto }
+
     public partial class Map : IEnumerator
     {
         #region CELL
