@@ -20,8 +20,8 @@ namespace Sudoku {
 		GameControl gc { get { return GameControl.gc; } }
 		
 		/// <summary>
-		/// The map whose givens equal those of the grid restored at start is chosen, so MapName
-		/// names it even when the dialog is not shown.
+		/// The grid restored at start is chosen, or else the map with its givens, so MapName names
+		/// it even when the dialog is not shown.
 		/// </summary>
 		public OpenForm() {
 			InitializeComponent();
@@ -39,20 +39,31 @@ namespace Sudoku {
 			cbUser.Text = gc.User;
 			lbFolders.Items.AddRange(folderNames);
 			
-			string last = "", play = "", tmp = "";
-			Map.SplitMaps(Properties.Settings.Default.LastMapText, ref last, ref play, ref tmp);
+			string last = Properties.Settings.Default.LastMapText;
+			if (!SelectMap(t => t == last) && !SelectMap(t => Givens(t) == Givens(last)))
+				lbFolders.SelectedIndex = 0;
+		}
+		
+		/// <summary>
+		/// Chooses the first map, in folder order, whose text matches.
+		/// </summary>
+		bool SelectMap(Func<string, bool> match) {
 			for (int f = 0; f != maps.Length; f++) {
 				for (int m = 0; m != maps[f].Length; m++) {
-					string fix = "";
-					Map.SplitMaps(maps[f][m], ref fix, ref play, ref tmp);
-					if (fix == last) {
+					if (match(maps[f][m])) {
 						lbFolders.SelectedIndex = f;
 						lbMaps.SelectedIndex = m;
-						return;
+						return true;
 					}
 				}
 			}
-			lbFolders.SelectedIndex = 0;
+			return false;
+		}
+		
+		static string Givens(string text) {
+			string fix = "", play = "", tmp = "";
+			Map.SplitMaps(text, ref fix, ref play, ref tmp);
+			return fix;
 		}
 		
 		internal MapName MapName {
