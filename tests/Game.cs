@@ -21,6 +21,13 @@ namespace Sudoku.Tests
 
         internal readonly Form1 Form;
 
+        static Game()
+        {
+            // Mono's double buffer can fail in a paint while the solver thread invalidates cells;
+            // with no handler Mono then closes every window. Other errors still fail the test.
+            Application.ThreadException += (s, e) => { if (!(e.Exception is ArgumentException)) throw e.Exception; };
+        }
+
         /// <param name="lastMap">the grid saved at the last close; null keeps what is stored</param>
         internal Game(string lastMap = "")
         {

@@ -61,22 +61,30 @@ namespace Sudoku.Tests
         }
 
         [Fact]
-        public void SaveAddsTheBoardToTheSavedMaps()
+        public void SaveAddsTheBoardToTheSavedMapsAndTheNextStartNamesIt()
         {
-            using (Game g = new Game(Game.SolvedBut(1)))
+            int count = Disc.ReadMaps().Length;
+            // Random pencil marks make this board differ from any saved before.
+            Random random = new Random();
+            string[] marks = new string[81];
+            for (int i = 0; i != 81; i++)
+                marks[i] = Game.Puzzle[i] == '0' ? random.Next(1, 10).ToString() : "";
+            string text;
+            using (Game g = new Game(Game.Puzzle + "," + new string('0', 81) + "," + string.Join(".", marks)))
             {
                 Assert.False(g.Item("bnDesign").Enabled);
-                int count = Disc.ReadMaps().Length;
-                string text = g.Board.MapText;
+                text = g.Board.MapText;
                 g.Click("bnSave");
                 Assert.StartsWith("Сохранённые " + (count + 1) + " (", g.Form.Text);
                 Assert.True(g.Item("bnDesign").Enabled);
-
-                OpenForm o = new OpenForm();
-                Game.Field<ListBox>(o, "lbFolders").SelectedIndex = MapName.SavedMapFolderIndex;
-                Game.Field<ListBox>(o, "lbMaps").SelectedIndex = count;
-                Assert.Equal(text, o.MapText);
             }
+
+            OpenForm o = new OpenForm();
+            Game.Field<ListBox>(o, "lbFolders").SelectedIndex = MapName.SavedMapFolderIndex;
+            Game.Field<ListBox>(o, "lbMaps").SelectedIndex = count;
+            Assert.Equal(text, o.MapText);
+            using (Game g = new Game(null))
+                Assert.StartsWith("Сохранённые " + (count + 1) + " (", g.Form.Text);
         }
     }
 }
