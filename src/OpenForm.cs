@@ -82,9 +82,9 @@ namespace Sudoku {
 		/// Appends the text to the saved maps and names it as the last map of that folder.
 		/// </summary>
 		internal MapName Save(string text, MapName mapName) {
-			Disc.SaveMap(text);
 			int f = MapName.SavedMapFolderIndex;
-			return new MapName(folderNames[f], f, Disc.ReadMaps().Length - 1);
+			Disc.SaveMap(text);
+			return new MapName(folderNames[f], f, maps[f].Length);
 		}
 		
 		/// <summary>
