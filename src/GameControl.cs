@@ -16,9 +16,9 @@ namespace Sudoku
 
 		internal void BeginPlay(EPrompt[] prompt)
 		{
-			// Starting a game replaces the hint set and locks removals immediately.
+			// Starting a game replaces the hint set; hints can be taken off until the first number.
 			this.prompt = new Prompt(prompt);
-			canRemovePrompts = false;
+			canRemovePrompts = true;
 			autoPlay = false;
 		}
 
@@ -35,7 +35,7 @@ namespace Sudoku
 		internal void ModifyPrompt(EPrompt p, bool add)
 		{
 			// Additions are always accepted; removals only while canRemovePrompts holds, which
-			// BeginPlay and OnNumber clear for good until a new GameControl.
+			// OnNumber clears until the next BeginPlay.
 			if (canRemovePrompts || add)
 			{
 				prompt.Modify(p, add);

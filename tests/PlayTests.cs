@@ -111,11 +111,13 @@ namespace Sudoku.Tests
             using (Game g = new Game(Game.SolvedBut(1)))
             {
                 GameControl.gc.User = user;
-                // On during the game, then off: once numbers are played a hint stays counted.
+                // Off before the first number: not counted. On during the game, then off: once
+                // numbers are played a hint stays counted.
+                g.Click("cbPromptSameNumbers");
                 g.Type(0, 1, Keys.D1);
                 g.Click("cbPrompt");
-                g.Click("cbPromptSameNumbers");
-                Assert.True(g.Item("cbPrompt").Checked);
+                g.Click("cbPrompt");
+                Assert.False(g.Item("cbPrompt").Checked);
                 Assert.False(g.Item("cbPromptSameNumbers").Checked);
 
                 g.Type(0, 1, Keys.D7);
@@ -124,7 +126,7 @@ namespace Sudoku.Tests
                 g.Key(Keys.D7);
 
                 Result r = Assert.Single(Disc.ReadResults(user));
-                Assert.Equal("0,0,SameNumbers,PossibleNumbersOnDigitsPad", r.PersistText);
+                Assert.Equal("0,0,PossibleNumbersOnDigitsPad", r.PersistText);
             }
         }
 
