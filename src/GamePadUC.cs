@@ -1367,8 +1367,8 @@ namespace Sudoku
 
             if (posval.Count == 0)
             {
-                if (Animate) { map.Select(cell.row, cell.col); }
-                if (Animate) { InvalidateCell(cell.row, cell.col); }
+                if (Animate) { ui_invoke(() => map.Select(cell.row, cell.col)); }
+                if (Animate) { ui_invoke(() => InvalidateCell(cell.row, cell.col)); }
 
                 sleep();
             }
@@ -1376,12 +1376,12 @@ namespace Sudoku
             {
                 foreach (int i in posval)
                 {
-                    if (Animate) { map.Select(cell.row, cell.col); }
+                    if (Animate) { ui_invoke(() => map.Select(cell.row, cell.col)); }
 
                     map.SetNumber(cell.row, cell.col, i);
                     map[cell.row, cell.col].err = false;
 
-                    if (Animate) { InvalidateCell(cell.row, cell.col); }
+                    if (Animate) { ui_invoke(() => InvalidateCell(cell.row, cell.col)); }
 
                     // Cancelling is checked before recursing. When the flag is false, the number
                     // just placed is kept and true goes up the stack.
@@ -1392,13 +1392,13 @@ namespace Sudoku
                     }
                     else
                     {
-                        if (Animate) { map.Select(cell.row, cell.col); }
+                        if (Animate) { ui_invoke(() => map.Select(cell.row, cell.col)); }
 
                         // Undoing the trial number before the next candidate keeps
                         // GetPossibleValues of later cells from seeing a stale value.
                         map.SetNumber(cell.row, cell.col, 0);
 
-                        if (Animate) { InvalidateCell(cell.row, cell.col); }
+                        if (Animate) { ui_invoke(() => InvalidateCell(cell.row, cell.col)); }
 
                         sleep();
                     }
@@ -1416,19 +1416,19 @@ namespace Sudoku
         }
 
         /// <summary>
-        /// Runs on a worker thread. Everything before Invoke touches map and tb off the UI thread.
-        /// Only ThreadFinished is marshalled back.
+        /// Runs on a worker thread. It changes the map itself; whatever touches the controls is
+        /// marshalled back through ui_invoke, and ThreadFinished through Invoke.
         /// </summary>
         void AutoPlayThreadFun()
         {
             bool result_found = autoPlay(0);
-            AnalizeErrors();
+            ui_invoke(AnalizeErrors);
 
             autoPlayRunning = false;
 
             map.Mode = MODE.Play;
 
-            tb.Invalidate();
+            ui_invoke(tb.Invalidate);
 
             autoPlayThread = null;
 
@@ -1444,15 +1444,28 @@ namespace Sudoku
             }
         }
 
+        /// <summary>
+        /// Runs a step of the solver on the UI thread; skipped while closing, like the Invoke of
+        /// ThreadFinished.
+        /// </summary>
+        void ui_invoke(Action a)
+        {
+            if (!Closing) { Invoke(a); }
+        }
+
         void ThreadFinished()
         {
             tb.Cursor = Cursors.Arrow;
             ResetFrozen();
         }
 
+        /// <summary>
+        /// A stopped solver counts as running until its thread has ended, so it cannot be started
+        /// again while the old run unwinds.
+        /// </summary>
         internal bool AutoPlay
         {
-            get { return autoPlayRunning; }
+            get { return autoPlayRunning || autoPlayThread != null; }
             set
             {
                 if (autoPlayRunning != value)

@@ -23,9 +23,8 @@ namespace Sudoku.Tests
 
         static Game()
         {
-            // Mono's double buffer can fail in a paint while the solver thread invalidates cells;
-            // with no handler Mono then closes every window. Other errors still fail the test.
-            Application.ThreadException += (s, e) => { if (!(e.Exception is ArgumentException)) throw e.Exception; };
+            // With no handler Mono would close every window; an error in an event fails the test.
+            Application.ThreadException += (s, e) => { throw e.Exception; };
         }
 
         /// <param name="lastMap">the grid saved at the last close; null keeps what is stored</param>

@@ -154,11 +154,18 @@ namespace Sudoku.Tests
         {
             using (Game g = new Game(Game.Puzzle))
             {
+                bool offThread = false;
+                g.Map.OnSelectedChanged += (r, c) => offThread |= g.Board.InvokeRequired;
                 g.Get<ToolStripComboBox>("cbSleep").SelectedIndex = 9;
                 g.Click("bnAuto");
                 Assert.True(g.Item("bnStop").Visible);
+                Game.WaitFor(() => g.Map[0, 1].Number != 0);
                 g.Click("bnStop");
+                // Решить waits until the stopped solver has ended.
+                g.Click("cbAnimate");
+                Assert.False(g.Item("bnAuto").Enabled);
                 Game.WaitFor(() => g.Status != "");
+                Assert.False(offThread);
                 Assert.Equal("Не могу решить...", g.Status);
                 Assert.False(g.Map.IsFull);
                 Assert.False(g.Item("bnStop").Visible);
