@@ -152,7 +152,9 @@ namespace Sudoku
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
-            g.DrawString(s, this.Font, tb, rct, sf);
+            // Until the board hands over its font again, the table's own font is used.
+            g.DrawString(s, this.Font ?? this.tb.Font, tb, rct, sf);
+            sf.Dispose();
             if (sel)
             {
                 Rectangle rec = e.CellBounds;
@@ -178,8 +180,8 @@ namespace Sudoku
         }
 
         /// <summary>
-        /// A click outside every row leaves r at -1 and the lookups below throw; the catch drops
-        /// that click, but NumberClick is still raised.
+        /// A click outside every row or column leaves r or c at -1, and that click is dropped, but
+        /// NumberClick is still raised.
         /// </summary>
         void MouseClickImpl(Point pt, bool dbl)
         {
@@ -203,7 +205,7 @@ namespace Sudoku
                 }
                 int accX = 0;
                 int w = 0;
-                for (int i = 0; i != rws.Length && c == -1; i++)
+                for (int i = 0; i != cls.Length && c == -1; i++)
                 {
                     w = cls[i];
                     if (crd.X >= accX && crd.X < accX + w)
@@ -212,9 +214,12 @@ namespace Sudoku
                 }
                 // Selection is updated before SetNumber so Number and the painted cursor already
                 // show the chosen digit when the board receives it.
-                SelectCell(r, c);
-                if (dbl)
-                    SetNumber(NumberFromCell(r, c), ModifierKeys == Keys.Shift);
+                if (r != -1 && c != -1)
+                {
+                    SelectCell(r, c);
+                    if (dbl)
+                        SetNumber(NumberFromCell(r, c), ModifierKeys == Keys.Shift);
+                }
             }
             catch (Exception) { }
 
