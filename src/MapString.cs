@@ -5,14 +5,15 @@ namespace Sudoku
     public partial class Map
     {
         /// <summary>
-        /// Joins the fixed, play and pencil-mark strings with commas, leaving out empty parts.
+        /// Joins the fixed, play and pencil-mark strings with commas, leaving out empty parts; an
+        /// empty play string before pencil marks is written as an empty map.
         /// </summary>
         internal static string CombineMaps(string s1, string s2, string tmp)
         {
             string ret = s1;
 
-            if (s2.Length != 0)
-                ret += "," + s2;
+            if (s2.Length != 0 || tmp.Length != 0)
+                ret += "," + (s2.Length != 0 ? s2 : EmptyMap);
             if (tmp.Length != 0)
                 ret += "," + tmp;
             return ret;
