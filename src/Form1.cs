@@ -36,6 +36,7 @@ namespace Sudoku
 
             //отцепить дочерние формы при закрывании
             parentInstance.OnCloseSubInstances += ParentInstance_OnCloseSubInstances;
+            FormClosed += (s, e) => parentInstance.OnCloseSubInstances -= ParentInstance_OnCloseSubInstances;
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -249,6 +250,7 @@ namespace Sudoku
 
                 ui_update();
             }
+            o.Dispose();
         }
         #endregion
 
@@ -368,6 +370,7 @@ namespace Sudoku
 
             // Unsubscribing drops the dialog's reference to this form.
             f.OnDesignChanged -= F_OnDesignChanged;
+            f.Dispose();
 
             ui_update();
         }

@@ -1027,7 +1027,7 @@ namespace Sudoku
                 showDigitsPad_first = false;
                 Point p = this.Location;
                 p.X += this.Width;
-                p = PointToScreen(p);
+                p = Parent.PointToScreen(p);
                 digitsPad.Location = p;
             }
             
@@ -1280,7 +1280,7 @@ namespace Sudoku
                 {
                     Color draw_brush_color = Color.FromKnownColor((KnownColor)(utl.LimitRandom(rnd.Next(), 173) + 1));
 
-                    Mark(e, new SolidBrush(draw_brush_color));
+                    using (SolidBrush b = new SolidBrush(draw_brush_color)) { Mark(e, b); }
                     draw_string = (utl.LimitRandom(rnd.Next(), 9) + 1).ToString();
 
                 }

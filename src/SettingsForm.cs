@@ -77,6 +77,7 @@ namespace Sudoku {
 				(sender as System.Windows.Forms.Label).BackColor = cd.Color;
 				if (OnDesignChanged != null) OnDesignChanged();
 			}
+			cd.Dispose();
 		}
 		
 		void cbBoldFont_CheckedChanged(object sender, EventArgs e) {
