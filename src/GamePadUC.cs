@@ -1417,7 +1417,7 @@ namespace Sudoku
 
         /// <summary>
         /// Runs on a worker thread. It changes the map itself; whatever touches the controls is
-        /// marshalled back through ui_invoke, and ThreadFinished through Invoke.
+        /// marshalled back through ui_invoke.
         /// </summary>
         void AutoPlayThreadFun()
         {
@@ -1436,17 +1436,12 @@ namespace Sudoku
             // one.
             if (OnAutoPlayFinished != null) { OnAutoPlayFinished(map.IsFull); }
 
-            // Invoke is skipped while closing, because the control's handle may already be gone
-            // and Invoke would throw.
-            if (!Closing)
-            {
-                this.Invoke(new Action(ThreadFinished));
-            }
+            ui_invoke(ThreadFinished);
         }
 
         /// <summary>
-        /// Runs a step of the solver on the UI thread; skipped while closing, like the Invoke of
-        /// ThreadFinished.
+        /// Runs a step of the solver on the UI thread. Invoke is skipped while closing, because the
+        /// control's handle may already be gone and Invoke would throw.
         /// </summary>
         void ui_invoke(Action a)
         {
