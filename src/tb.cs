@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using TableLayoutPanel = System.Windows.Forms.TableLayoutPanel;
 
 namespace Sudoku {
     /// <summary>
@@ -119,7 +118,7 @@ namespace Sudoku {
 		/// max = 9 gives 4. The clamp keeps float rounding near the top inside the range.
 		/// </summary>
 		internal static int LimitRandom(int u, int max) {
-			return Limit((int)(u / 2.1474836E+09f * max), 0, max);
+			return Limit((int)(u / (float)int.MaxValue * max), 0, max);
 		}
 
 		/// <summary>
