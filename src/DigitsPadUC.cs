@@ -64,7 +64,7 @@ namespace Sudoku
             }
         }
 
-        private void upp(Button bn, bool b)
+        private void SetPossibleColor(Button bn, bool b)
         {
             bn.ForeColor = b ? Color.Black : Color.DarkGray;
         }
@@ -144,7 +144,7 @@ namespace Sudoku
             string s = (v == 0) ? "" : v.ToString();
             // Digits still allowed are drawn in the game or fixed colour depending on PlayMode;
             // the rest use the used-number colour.
-            Brush tb = possible.Contains(v) ?
+            Brush brush = possible.Contains(v) ?
                 PlayMode ? GetBrush(ref brushGameNumber, Settings.Default.ColorGameNumber) : GetBrush(ref brushFixedNumber, Settings.Default.ColorFixedNumber)
                 : GetBrush(ref brushUsedNumber, Settings.Default.ColorUsedNumber);
             Rectangle r = e.CellBounds;
@@ -153,7 +153,7 @@ namespace Sudoku
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             // Until the board hands over its font again, the table's own font is used.
-            g.DrawString(s, this.Font ?? this.tb.Font, tb, rct, sf);
+            g.DrawString(s, this.Font ?? this.tb.Font, brush, rct, sf);
             sf.Dispose();
             if (sel)
             {
@@ -347,12 +347,12 @@ namespace Sudoku
         {
             if (cx != 0)
             {
-                int c = IsColInTable(sel_col + cx);
+                int c = ColInTable(sel_col + cx);
                 SelectCell(sel_row, c);
             }
             else if (cy != 0)
             {
-                int r = IsRowInTable(sel_row + cy);
+                int r = RowInTable(sel_row + cy);
                 SelectCell(r, sel_col);
             }
         }
@@ -376,7 +376,7 @@ namespace Sudoku
         /// Wraps around: above the top goes to the bottom row, below the bottom goes to the top
         /// row.
         /// </summary>
-        static int IsRowInTable(int row)
+        static int RowInTable(int row)
         {
             if (row < 0)
                 row = 8;
@@ -384,7 +384,7 @@ namespace Sudoku
                 row = 0;
             return row;
         }
-        static int IsColInTable(int col)
+        static int ColInTable(int col)
         {
             col = 0;
             return col;

@@ -452,7 +452,7 @@ namespace Sudoku
         /// </summary>
         string GetMapText()
         {
-            StringBuilder edxText = new StringBuilder();
+            StringBuilder editText = new StringBuilder();
             StringBuilder playText = new StringBuilder();
             StringBuilder tmpText = new StringBuilder();
 
@@ -462,18 +462,18 @@ namespace Sudoku
             {
                 if (c.Number == 0 || c.auto)
                 {
-                    edxText.Append("0");
+                    editText.Append("0");
                     playText.Append("0");
                 }
                 else
                 if (c.play)
                 {
-                    edxText.Append("0");
+                    editText.Append("0");
                     playText.Append(c.Number.ToString());
                 }
                 else
                 {
-                    edxText.Append(c.Number.ToString());
+                    editText.Append(c.Number.ToString());
                     playText.Append("0");
                 }
 
@@ -491,7 +491,7 @@ namespace Sudoku
                 }
             }
 
-            return Map.CombineMaps(edxText.ToString(), playText.ToString(), tmpText.ToString());
+            return Map.CombineMaps(editText.ToString(), playText.ToString(), tmpText.ToString());
         }
 
         internal void Undo()
@@ -914,28 +914,27 @@ namespace Sudoku
         }
 
         /// <summary>
-        /// The local names are swapped: widths holds row heights and heights holds column widths. A
-        /// point outside the grid leaves -1, and Limit clamps it to 0..8.
+        /// A point outside the grid leaves -1, and Limit clamps it to 0..8.
         /// </summary>
         void GetCell(Point p, ref int row, ref int col)
         {
-        	int[] widths  = tb.GetRowHeights();
-            int[] heights = tb.GetColumnWidths();
+        	int[] heights = tb.GetRowHeights();
+            int[] widths  = tb.GetColumnWidths();
 
             int stop_y = 0;
             int height = 0;
-            for (int r = 0; r!=widths.Length; r++)
+            for (int r = 0; r!=heights.Length; r++)
             {
-                height = widths[r];
+                height = heights[r];
                 if (p.Y >= stop_y && p.Y < (stop_y + height)) { row = r; }
                 stop_y += height;
             }
 
                 stop_y = 0;
                 int width = 0;
-                for (int c = 0; c != heights.Length; c++)
+                for (int c = 0; c != widths.Length; c++)
                 {
-                    width = heights[c];
+                    width = widths[c];
                     if (p.X >= stop_y && p.X < (stop_y + width)) { col = c; }
 
                     stop_y += width;
@@ -1499,10 +1498,7 @@ namespace Sudoku
 
         #endregion
 
-        /// <summary>
-        /// Despite its name, this lists every cell position, not only cells with errors.
-        /// </summary>
-        void GetErrors(List<Pos> ret)
+        void GetCellPositions(List<Pos> ret)
         {
             foreach (Cell c in map)
             {
@@ -1562,7 +1558,7 @@ namespace Sudoku
         internal void AnalizeErrors()
         {
             List<Pos> Cells = new List<Pos>();
-            GetErrors(Cells);
+            GetCellPositions(Cells);
 
             foreach (Pos p in Cells)
             {
