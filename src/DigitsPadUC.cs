@@ -85,9 +85,9 @@ namespace Sudoku
             {
                 // The digit is turned into its key code, for example 7 becomes '7', which is
                 // Keys.D7; 0 becomes D0 and means clear.
-                Keys key = (Keys)('0' + (char)_num);
+                Keys key = (Keys)('0' + _num);
                 // Shift marks the entry as a pencil mark; the callers pass true when Shift was held.
-                OnKey((Keys)key, tmp ? Keys.Shift : Keys.None);
+                OnKey(key, tmp ? Keys.Shift : Keys.None);
             }
         }
 
@@ -189,7 +189,6 @@ namespace Sudoku
             {
                 int r = -1;
                 int c = -1;
-                Point crd = pt;
                 int[] rws = tb.GetRowHeights();
                 int[] cls = tb.GetColumnWidths();
                 int accY = 0;
@@ -199,7 +198,7 @@ namespace Sudoku
                 for (int i = 0; i != rws.Length && r == -1; i++)
                 {
                     h = rws[i];
-                    if (crd.Y >= accY && crd.Y < accY + h)
+                    if (pt.Y >= accY && pt.Y < accY + h)
                         r = i;
                     accY += h;
                 }
@@ -208,7 +207,7 @@ namespace Sudoku
                 for (int i = 0; i != cls.Length && c == -1; i++)
                 {
                     w = cls[i];
-                    if (crd.X >= accX && crd.X < accX + w)
+                    if (pt.X >= accX && pt.X < accX + w)
                         c = i;
                     accX += w;
                 }
@@ -272,8 +271,8 @@ namespace Sudoku
             Size z = new Size(0, 0);
             // Bounds are widened by 5 pixels so the focus frame drawn over the cell edge is
             // repainted as well.
-            z.Width = (int)(csiz[c] + 5);
-            z.Height = (int)(rsiz[r] + 5);
+            z.Width = csiz[c] + 5;
+            z.Height = rsiz[r] + 5;
             return new Rectangle(pt, z);
         }
 

@@ -950,9 +950,9 @@ namespace Sudoku
         }
 
         /// <summary>
-        /// Ctrl+wheel changes only the saved font-height offset, in steps of 0.5. The fonts built
-        /// here are thrown away, and clearing Font makes the next paint rebuild it from the
-        /// setting. Without Ctrl, the wheel cycles the pad number from 9 to 1 and back.
+        /// Ctrl+wheel changes only the saved font-height offset, in steps of 0.5. Clearing Font
+        /// makes the next paint rebuild it from the setting. Without Ctrl, the wheel cycles the pad
+        /// number from 9 to 1 and back.
         /// </summary>
         void Tb_MouseWheel(object sender, MouseEventArgs e)
         {
@@ -963,16 +963,9 @@ namespace Sudoku
                     if (FirstInstance)
                      {
                             try {
-                            Font F = this.Font;
-
                             float add = Properties.Settings.Default.FontHeightAdd;
 
                             if (e.Delta > 0) { add += 0.5f; } else { add -= 0.5f; }
-
-                            float h = tb.Font.Height + add;
-
-                            Font tfNumbers = CreateFont(h, true);
-                            Font tfTmpNumbers = CreateFont(h / 2.0f, true);
 
                             Properties.Settings.Default.FontHeightAdd = add;
 
@@ -1200,8 +1193,6 @@ namespace Sudoku
                 }
                 else
                 {
-                    string text = cell.DisplayText;
-
                     Rectangle rect = e.CellBounds;
                     rect.Inflate(-8, -4);
                     rect.Offset(-1, -1);
@@ -1593,11 +1584,9 @@ namespace Sudoku
 
             tb.Invalidate();
 
-            bool result = true;
-
             status = "";
 
-            return result;
+            return true;
         }
 
         internal void ClearTmpNumbers()
