@@ -40,7 +40,8 @@ namespace Sudoku {
 			lbFolders.Items.AddRange(folderNames);
 			
 			string last = Properties.Settings.Default.LastMapText;
-			if (!SelectMap(t => t == last) && !SelectMap(t => Givens(t) == Givens(last)))
+			string lastGivens = Givens(last);
+			if (!SelectMap(t => t == last) && !SelectMap(t => Givens(t) == lastGivens))
 				lbFolders.SelectedIndex = 0;
 		}
 		
